@@ -1,0 +1,9 @@
+namespace AppodealAds.Unity.Common {
+	public interface IPermissionGrantedListener {
+		/// <summary>
+		/// Receives the result code of each runtime permission request.
+		/// </summary>
+		void writeExternalStorageResponse(int result);
+		void accessCoarseLocationResponse(int result);
+	}
+}
