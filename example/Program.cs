@@ -60,19 +60,12 @@ static class Program
 		});
 		SceneManager.AddScene("Level1", () =>
 		{
-			Level(1, 2, 1);
+			var prefab = Level(1, 2, false);
 			fire.gameObject.AddComponent<MuvePricel>();
 			fire.gameObject.AddComponent<Collider2D>();
 			zombies = new[] { Walker("Zombie", true, 1, 1), Walker("Zombie", true, 4, -1) };
 			man = Walker("Man", false, 7, 0);
-			var zone = Add<Collider>("InfectionZone", 3, 0, 10.5f);
-			zone.isTrigger = true;
-			zone.size = new Vector3(2, 1, 1);
-			zone.gameObject.AddComponent<ZombieTrigger>();
-			var spawner = lvl.gameObject.AddComponent<ZombieSpawner2>();
-			var prefab = Walker("Zombie", true, 10, 0, true);
-			spawner.Spawner = Points(10);
-			spawner.ZombieMan = new[] { prefab, prefab, prefab, prefab };
+			Box("InfectionZone", 3, 10.5f, new Vector3(2, 1, 1)).gameObject.AddComponent<ZombieTrigger>();
 			Add<SpawnerZombie>("ZombieSpawner", 10, 0, 10).zombiePRB = prefab;
 			Add<SpawnerMwn>("PeopleSpawner", 10, 0, 10).MenPRB = Walker("Man", false, 10, 0, true);
 			var smoke = Add<Duhanie>("Smoke", 6, 4, 12);
@@ -86,23 +79,13 @@ static class Program
 		});
 		SceneManager.AddScene("Level2", () =>
 		{
-			Level(2, 3, 1);
-			lvl.IsTimeLVL = true;
-			lvl.timeCounter = 20;
-			lvl.PanelLoseTime = Make("TimeoutPanel");
+			Level(2, 3, true);
 			fire.gameObject.AddComponent<PricelUI>();
-			var touchPanel = Add<Collider>("TouchPanel", 0, 0, -5);
+			var touchPanel = Box("TouchPanel", 0, -5, new Vector3(40, 20, 1));
+			touchPanel.isTrigger = false;
 			touchPanel.tag = "Pricel";
-			touchPanel.size = new Vector3(40, 20, 1);
 			zombies = new[] { Walker("Zombie", true, 0, 1), Walker("Zombie", true, 3, -1) };
-			var spawner = lvl.gameObject.AddComponent<LvlSpawnerZombieForTime>();
-			var prefab = Walker("Zombie", true, 10, 0, true);
-			spawner.Spawner = Points(10);
-			spawner.ZombieMan = new[] { prefab, prefab, prefab, prefab };
-			var gate = Add<Collider>("LoseZone", -7, 0, 10);
-			gate.isTrigger = true;
-			gate.size = new Vector3(1, 6, 1);
-			gate.gameObject.AddComponent<DontEnter>().Canvas = lvl.gameObject;
+			Box("LoseZone", -7, 10, new Vector3(1, 6, 1)).gameObject.AddComponent<DontEnter>().Canvas = lvl.gameObject;
 		});
 
 		Say("Launch");
@@ -110,13 +93,12 @@ static class Program
 		Until(() => Application.loadedLevelName == "MainMenu");
 		Say("Music playing: " + BGM.Sound.isPlaying + ", language pref " + PlayerPrefs.GetInt("language") + ", title \"" + UnityEngine.Object.FindObjectOfType<Text>().text + "\"");
 		menu.BGMOnOff();
-		Say("Sound button tapped: BGM pref " + PlayerPrefs.GetInt("BGM") + ", music playing " + BGM.Sound.isPlaying + ", sound-off button shown " + menu.BTNOffSound.activeSelf);
+		Say("Sound off: BGM pref " + PlayerPrefs.GetInt("BGM") + ", music playing " + BGM.Sound.isPlaying + ", sound-off button " + menu.BTNOffSound.activeSelf);
 		menu.BGMOnOff();
-		Say("Sound button tapped again: music playing " + BGM.Sound.isPlaying);
 		menu.QuitGame();
-		Say("Quit tapped: exit dialog shown " + menu.PanelExit.activeSelf);
+		Say("Sound on: music playing " + BGM.Sound.isPlaying + "; quit tapped: exit dialog " + menu.PanelExit.activeSelf);
 		menu.QuitNo();
-		Say("No tapped: exit dialog shown " + menu.PanelExit.activeSelf);
+		Say("No tapped: exit dialog " + menu.PanelExit.activeSelf);
 		Until(() => promo.BTN.activeSelf && promo.texture.texture != null);
 		Say("Promo button shown for " + promo.Linq + ", picture " + (promo.texture.texture != null));
 		promo.GoTO();
@@ -190,12 +172,15 @@ static class Program
 		Player.Frame(0.02f);
 	}
 
-	static void Level(int number, int zombieCount, int peopleCount)
+	static Transform Level(int number, int zombieCount, bool timed)
 	{
 		lvl = Add<LVL>("Canvas");
 		lvl.MyLVL = number;
 		lvl.ZombieCount2 = zombieCount;
-		lvl.PeopleCount2 = peopleCount;
+		lvl.PeopleCount2 = 1;
+		lvl.IsTimeLVL = timed;
+		lvl.timeCounter = 20;
+		lvl.PanelLoseTime = timed ? Make("TimeoutPanel") : null;
 		lvl.zCountText = Add<Text>("ZombieCount");
 		lvl.TimeC = Add<Text>("Time");
 		lvl.PanelStart = Make("StartPanel");
@@ -213,6 +198,19 @@ static class Program
 		street.isDay = number == 1;
 		street.day = new AudioClip();
 		street.night = new AudioClip();
+		dynamic spawner = timed ? lvl.gameObject.AddComponent<LvlSpawnerZombieForTime>() : lvl.gameObject.AddComponent<ZombieSpawner2>();
+		var prefab = Walker("Zombie", true, 10, 0, true);
+		spawner.Spawner = new[] { -1.5f, -0.5f, 0.5f, 1.5f }.Select(y => Make("SpawnPoint", 10, y, 10)).ToArray();
+		spawner.ZombieMan = new[] { prefab, prefab, prefab, prefab };
+		return prefab;
+	}
+
+	static Collider Box(string name, float x, float z, Vector3 size)
+	{
+		var box = Add<Collider>(name, x, 0, z);
+		box.isTrigger = true;
+		box.size = size;
+		return box;
 	}
 
 	static LVLMenuBTN LevelButton(int number)
@@ -241,8 +239,6 @@ static class Program
 		walk.gameObject.SetActive(!prefab);
 		return walk.transform;
 	}
-
-	static GameObject[] Points(float x) => new[] { -1.5f, -0.5f, 0.5f, 1.5f }.Select(y => Make("SpawnPoint", x, y, 10)).ToArray();
 
 	static GameObject Image(string name)
 	{
