@@ -14,7 +14,7 @@ static class Host
 
 	static Host()
 	{
-		foreach (var name in new[] { "Splash", "MainMenu", "LevelMenu", "Level1" })
+		foreach (var name in new[] { "Splash", "MainMenu", "LevelMenu", "Level1", "Level2" })
 		{
 			SceneManager.AddScene(name, () => { });
 		}
@@ -43,15 +43,22 @@ static class Host
 		var printed = new StringWriter();
 		var console = Console.Out;
 		Console.SetOut(printed);
-		try
-		{
-			act();
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
+		act();
+		Console.SetOut(console);
 		return printed.ToString();
+	}
+
+	public static void Touch(float x, float y, TouchPhase phase)
+	{
+		Input.touches = new[] { new Touch { position = new Vector2(x, y), phase = phase } };
+		Player.Frame(0.1f);
+	}
+
+	public static AudioSource Music()
+	{
+		var music = Add<AudioSource>();
+		music.gameObject.AddComponent<BGM>();
+		return music;
 	}
 
 	public static T Add<T>(string tag = "Untagged", float x = 0, float z = 0) where T : Component, new()
