@@ -50,7 +50,7 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
-			foreach (var box in Colliders().Where(c => !c.Holds(origin, Vector3.zero)))
+			foreach (var box in Colliders<Collider>().Where(c => !c.Holds(origin, Vector3.zero)))
 			{
 				float near = 0, far = maxDistance;
 				for (int axis = 0; axis < 3; axis++)
@@ -71,7 +71,7 @@ namespace UnityEngine
 
 		internal static void Triggers()
 		{
-			var live = Colliders();
+			var live = Colliders<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			foreach (var a in live)
 			{
@@ -96,17 +96,16 @@ namespace UnityEngine
 			to.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(b => Player.Send(b, message, other));
 		}
 
-		static List<Collider> Colliders() => GameObject.Live().SelectMany(g => g.components.OfType<Collider>()).ToList();
+		internal static List<T> Colliders<T>() => GameObject.Live().SelectMany(g => g.components.OfType<T>()).ToList();
 	}
 
 	public static class Physics2D
 	{
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
 		{
-			var boxes = GameObject.Live().SelectMany(g => g.components.OfType<Collider2D>());
 			return new RaycastHit2D
 			{
-				collider = boxes.FirstOrDefault(c => Math.Abs(origin.x - c.transform.position.x) < c.size.x / 2 && Math.Abs(origin.y - c.transform.position.y) < c.size.y / 2)
+				collider = Physics.Colliders<Collider2D>().FirstOrDefault(c => Math.Abs(origin.x - c.transform.position.x) < c.size.x / 2 && Math.Abs(origin.y - c.transform.position.y) < c.size.y / 2)
 			};
 		}
 	}
