@@ -5,7 +5,8 @@ public GameObject Canvas;
 
     private void OnTriggerEnter(Collider other)
     {
-        if(other.gameObject.tag == "Zombie")
+        // Once the level is won or lost, its panel stays.
+        if(other.gameObject.tag == "Zombie" && !Canvas.GetComponent<LVL>().isGameStop)
         {
             // isGameStop is set first so LVL.Update cannot replace the lose panel.
             Canvas.GetComponent<LVL>().isGameStop = true;

@@ -87,7 +87,10 @@ public class ReturtIMG : MonoBehaviour
 		WWW www = new WWW(url);
 		yield return www;
 
-		texture.texture = www.texture;
+		if (string.IsNullOrEmpty(www.error))
+		{
+			texture.texture = www.texture;
+		}
 	
 	}
 }

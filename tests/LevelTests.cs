@@ -122,10 +122,14 @@ public class LevelTests
 		Assert.Equal(0, LVL.ZombieCount);
 	}
 
-	[Fact]
-	public void ZombieEnteringTheLoseZoneStopsTheLevel()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void ZombieEnteringTheLoseZoneStopsTheLevelUnlessItIsWon(bool won)
 	{
 		var lvl = Started(5, 0);
+		LVL.ZombieCount = won ? 0 : 5;
+		lvl.PanelLoseTime.SetActive(false);
 		var zone = Host.Add<DontEnter>("Untagged", -2, 5);
 		zone.Canvas = lvl.gameObject;
 		zone.gameObject.AddComponent<Collider>().isTrigger = true;
@@ -134,8 +138,9 @@ public class LevelTests
 		walk.posXend = new Vector3(-5, 0, 5);
 		Host.Frames(15);
 		Assert.True(lvl.isGameStop);
-		Assert.True(lvl.PanelLoseTime.activeSelf);
-		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(won, lvl.PanelWin.activeSelf);
+		Assert.Equal(!won, lvl.PanelLoseTime.activeSelf);
+		Assert.Equal(won ? 1 : 0, Time.timeScale);
 	}
 
 	static int Walkers(bool zombie, float x) => GameObject.all.Count(g => g.live && g.transform.position.x == x && g.GetComponent<StickZombieOnOff>()?.isZombie == zombie);
