@@ -77,7 +77,7 @@ namespace UnityEngine
 		internal bool done => download.IsCompleted;
 		public string text => download.IsCompletedSuccessfully ? Encoding.UTF8.GetString(download.Result) : "";
 		public Texture2D texture => download.IsCompletedSuccessfully ? new Texture2D { data = download.Result } : null;
-		public string error => download.IsCompletedSuccessfully ? null : download.Exception?.InnerException?.Message;
+		public string error => download.IsCompletedSuccessfully ? null : download.Exception?.GetBaseException().Message ?? "canceled";
 	}
 
 	public class WaitForEndOfFrame
