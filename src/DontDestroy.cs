@@ -6,7 +6,7 @@ public class DontDestroy : MonoBehaviour
 
 	private void Start()
 	{
-        var music = Instantiate(Sounds, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        var music = Instantiate(Sounds, Vector3.zero, Quaternion.identity);
         // Kept across scene loads so music continues between scenes.
         DontDestroyOnLoad(music);
     }

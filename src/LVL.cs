@@ -47,7 +47,7 @@ public class LVL : MonoBehaviour
         {
             PanelLoseTime.SetActive(false);
         }
-        PanelPause.SetActive(false); ;
+        PanelPause.SetActive(false);
         PanelMain.SetActive(false);
     }
     private void Update()

@@ -12,7 +12,7 @@ public class MuvePricel : MonoBehaviour
 	{
 		foreach (Touch t in Input.touches)
         {
-            Vector2 TouchPoint = (Vector2)Camera.main.ScreenToWorldPoint(t.position);
+            Vector2 TouchPoint = Camera.main.ScreenToWorldPoint(t.position);
             // One finger at a time: new touches are ignored while finId is set.
             if ((t.phase == TouchPhase.Began) && finId == -1)
             {

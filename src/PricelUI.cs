@@ -13,7 +13,7 @@ public class PricelUI : MonoBehaviour
           if (t.phase == TouchPhase.Began) 
           {
               Ray ray = Camera.main.ScreenPointToRay(t.position);
-              Vector2 TouchPoint = (Vector2)Camera.main.ScreenToWorldPoint(t.position);
+              Vector2 TouchPoint = Camera.main.ScreenToWorldPoint(t.position);
               RaycastHit hit = new RaycastHit();
               // Only a tap that begins on an object tagged Pricel moves this one; there is no
               // dragging.
