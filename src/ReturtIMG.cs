@@ -22,7 +22,7 @@ public class ReturtIMG : MonoBehaviour
 			// Both downloads run at once and may finish in either order; the button is shown only
 			// after the link arrives.
 			StartCoroutine(GetURL(url2));
-			StartCoroutine(GetURL2(url1));
+			StartCoroutine(GetPicture(url1));
 		}
 
 		else
@@ -81,7 +81,7 @@ public class ReturtIMG : MonoBehaviour
 		}
 	}
 
-	IEnumerator GetURL2(string url)
+	IEnumerator GetPicture(string url)
 
 	{
 		WWW www = new WWW(url);

@@ -34,7 +34,7 @@ public class SplashStartSceneScreen : MonoBehaviour
 			{
 				time = 0;
 				img.SetActive(true);
-				StartCoroutine(White());
+				StartCoroutine(Black());
 				startTimer = false;
 			}
 		}
@@ -50,7 +50,7 @@ public class SplashStartSceneScreen : MonoBehaviour
 		}
 	}
 
-	IEnumerator White()
+	IEnumerator Black()
 	{
 		// Alpha rises 0.02 per frame, so the fade takes about fifty frames; duration depends on
 		// frame rate.
